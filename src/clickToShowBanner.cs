@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class clickToShowBanner : MonoBehaviour {
+	
+	private AdmobVNTIS x;
+		
+	// Use this for initialization
+	void Start () {
+		x = (AdmobVNTIS) GameObject.Find("AdmobVNTISObject").GetComponent("AdmobVNTIS");
+	}
+		
+	void OnMouseDown () {
+		x.showBanner();
+		// Shows 30% of screen width and height in pixels; needs a GUIText here.
+		guiText.text = 0.3*Screen.width + " " + 0.3*Screen.height;
+	}
+}
