@@ -20,6 +20,7 @@ public class AdMobCall : MonoBehaviour {
     public ShopButton shopButtonScript;
 
     public GameObject advertBackGround;
+    public string indirizzoVerifica = "http://google.com";
 
 	// Use this for initialization
 	void Awake () {
@@ -57,7 +58,7 @@ public class AdMobCall : MonoBehaviour {
 
         // Blocking request on the main thread; an empty result means an exception or a non-2xx
         // status.
-        string QueryResult = GetHtmlFromUri("http://google.com");
+        string QueryResult = GetHtmlFromUri(indirizzoVerifica);
 
         // Either no response or a page without the expected marker counts as offline.
         if (QueryResult == string.Empty)

@@ -25,7 +25,7 @@ public class ResetButton : MonoBehaviour {
 		UpgradeData.rateCannone= 0.55f;
 		UpgradeData.frequenzaDeltaplano = 100;
 		UpgradeData.frequenzaNemici =60;
-		UpgradeData.rubatoNemici=100;
+		UpgradeData.rubatoNemici=10;
 		UpgradeData.upgradeAttivati = new System.Collections.Generic.List<string>();
 		// With carica at 0, Load ignores the save file on the reload, so these reset values apply.
 		PlayerPrefs.SetInt("carica",0);
