@@ -35,7 +35,8 @@ static void Esegui(string[] parole)
 		Host.Run(float.Parse(parole[1], CultureInfo.InvariantCulture));
 		return;
 	}
-	if (!(comando == "tap" || comando == "click") && !(comando == "move" && parole.Length == 4) || parole.Length < 2)
+	bool conNome = (comando == "tap" || comando == "click") && parole.Length == 2 || comando == "move" && parole.Length == 4;
+	if (!conNome)
 	{
 		Console.WriteLine("commands: tap NAME, click NAME, move NAME X Y, wait SECONDS, show");
 		return;

@@ -54,4 +54,13 @@ static class Gioco
 		Tocca("Cannone");
 		GameObject.Find("mirino").transform.position = new Vector3(x, y, 0);
 	}
+
+	/// <summary>A wave of one ship, started at once; the next wave is a minute away.</summary>
+	public static void UnaNave()
+	{
+		UpgradeData.frequenzaNemici = 1;
+		UpgradeData.numeroNemici = 1;
+		Aspetta(1.1f);
+		UpgradeData.frequenzaNemici = 60;
+	}
 }

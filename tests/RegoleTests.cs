@@ -110,13 +110,10 @@ public class RegoleTests
 	public void Enemy_ShotDown_ExplodesAndStealsNothing()
 	{
 		Avvia(1);
-		UpgradeData.frequenzaNemici = 1;
-		UpgradeData.numeroNemici = 1;
 		UpgradeData.forzaCannone = 100;
 		UpgradeData.arancio = 1000;
 		Spara(0, 4);
-		Aspetta(1.1f);
-		UpgradeData.frequenzaNemici = 60;
+		UnaNave();
 		Aspetta(7);
 		GameObject nemico = Host.objects.First(o => o.name == "Nemico(Clone)");
 		Assert.False(nemico.activeInHierarchy);
@@ -129,13 +126,10 @@ public class RegoleTests
 	public void ShotsAndTheft_NeverTakeATotalBelowZero()
 	{
 		Avvia(1);
-		UpgradeData.frequenzaNemici = 1;
-		UpgradeData.numeroNemici = 1;
 		UpgradeData.oro = 1;
 		UpgradeData.arancio = 5;
 		Spara(-8, -2);
-		Aspetta(1.1f);
-		UpgradeData.frequenzaNemici = 60;
+		UnaNave();
 		Aspetta(8);
 		Assert.Equal(0UL, UpgradeData.oro);
 		Assert.Equal(0UL, UpgradeData.arancio);
