@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Net;
 using System.IO;
+using System.Threading.Tasks;
 
 /// <summary>
 /// Shows the banner 15 seconds after vai is set and hides it 7 seconds later. Shows a fallback
@@ -22,6 +23,9 @@ public class AdMobCall : MonoBehaviour {
     public GameObject advertBackGround;
     public string indirizzoVerifica = "http://google.com";
 
+    // The connectivity check under way on a worker thread; null when no answer is awaited.
+    Task<string> verifica;
+
 	// Use this for initialization
 	void Awake () {
         adMobScript = GetComponent<AdmobVNTIS>();
@@ -42,6 +46,24 @@ public class AdMobCall : MonoBehaviour {
             vai = false;
             Invoke ("MostraBanner", 15);
         }
+
+        // The answer of the connectivity check is read in the first frame after it has come.
+        if (verifica != null && verifica.IsCompleted)
+        {
+            string QueryResult = verifica.Result;
+            verifica = null;
+
+            // Either no response or a page without the expected marker counts as offline.
+            if (QueryResult == string.Empty)
+            {
+                advertBackGround.SetActive(true);
+            }
+            else if (!QueryResult.Contains("schema.org/WebPage"))
+            {
+                advertBackGround.SetActive(true);
+            }
+            else { Debug.Log("Connesso a Internet"); }
+        }
       
     }
 
@@ -56,20 +78,9 @@ public class AdMobCall : MonoBehaviour {
         
         adMobScript.showBanner();
 
-        // Blocking request on the main thread; an empty result means an exception or a non-2xx
-        // status.
-        string QueryResult = GetHtmlFromUri(indirizzoVerifica);
-
-        // Either no response or a page without the expected marker counts as offline.
-        if (QueryResult == string.Empty)
-        {
-            advertBackGround.SetActive(true);
-        }
-        else if (!QueryResult.Contains("schema.org/WebPage"))
-        {
-                    advertBackGround.SetActive(true);
-        }
-        else { Debug.Log("Connesso a Internet"); }
+        // The request runs on a worker thread so that the game goes on meanwhile; Update reads
+        // its answer. An empty result means an exception or a non-2xx status.
+        verifica = Task.Run(() => GetHtmlFromUri(indirizzoVerifica));
 
         minieraOro.position = new Vector3(-4.94614f, 20f, 0);
         minieraArancio.position = new Vector3(-0.4044851f, 20, 0);
@@ -87,6 +98,8 @@ public class AdMobCall : MonoBehaviour {
             minieraArancio.position = new Vector3(-0.4044851f, 3.549383f, 0);
 
             bottoneShop.enabled = true;
+            // An answer that has not come by now no longer shows the fallback background.
+            verifica = null;
             // Cancels every pending Invoke on this script, including a MostraBanner queued
             // meanwhile.
             CancelInvoke();

@@ -46,6 +46,8 @@ public class AttivaCannone : MonoBehaviour {
         {
             toccato = true;
             mirino.SetActive(true);
+            // A DisattivaMirino still pending from a stop just before goes, with the fire it ends.
+            CancelInvoke();
             // The fire period is read once when firing starts; a changed rateCannone applies from
             // the next activation.
             InvokeRepeating("Spara", 0.1f, UpgradeData.rateCannone);

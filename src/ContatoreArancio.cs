@@ -23,7 +23,7 @@ public class ContatoreArancio : MonoBehaviour {
         localValueArancio = (ulong)Mathf.Lerp(localValueArancio, UpgradeData.arancio, Time.deltaTime * 30); // Ad ogni frame LOCAL varia rispetto al valore del SISTEMA.
 
         // Within 10 of the target the display snaps, so it ends exactly on the total.
-        if (UpgradeData.arancio - localValueArancio <= 10)
+        if (UpgradeData.arancio - localValueArancio <= 10 || localValueArancio - UpgradeData.arancio <= 10)
         {
             localValueArancio = UpgradeData.arancio;
         } // Correzione per quando la differenza di valore tra le due cifre è 0, chiaramente per non fargli fare 3000018 - ecc.

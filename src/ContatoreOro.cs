@@ -22,8 +22,8 @@ public class ContatoreOro : MonoBehaviour {
         // Lerp with t = deltaTime × 30; at 30 fps t = 1, reaching the total in one frame.
         localValueOro = (ulong)Mathf.Lerp(localValueOro, UpgradeData.oro, Time.deltaTime * 30); // Ad ogni frame LOCAL varia rispetto al valore del SISTEMA.
 
-        // A gap of 10 or less snaps the display to the exact value.
-        if (UpgradeData.oro - localValueOro <= 10)
+        // A gap of 10 or less, on either side of the total, snaps the display to the exact value.
+        if (UpgradeData.oro - localValueOro <= 10 || localValueOro - UpgradeData.oro <= 10)
         {
             localValueOro = UpgradeData.oro;
         } // Correzione per quando la differenza di valore tra le due cifre è 0, chiaramente per non fargli fare 3000018 - ecc.

@@ -3,6 +3,7 @@ using UnityEngine;
 public class MenuContainer : MonoBehaviour {
     	
 	private Animator questoAnimator;
+	private bool esce;
 	
 	// Use this for initialization
 	void Awake () {
@@ -13,9 +14,10 @@ public class MenuContainer : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (Application.loadedLevelName == "Main") {
-			// The exit animation starts half a second after Main is active, and the object is
-			// destroyed 5 seconds after that.
+		if (Application.loadedLevelName == "Main" && !esce) {
+			// The exit animation starts once, half a second after Main is active, and the object
+			// is destroyed 5 seconds after that.
+			esce = true;
 			Invoke ("animazioneEsci", 0.5f);
 		}
 	}

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using TouchScript.Gestures;
 using UnityEngine;
 using Xunit;
@@ -15,6 +16,12 @@ static class Gioco
 	/// <summary>UpgradeData's static fields as the program starts with them.</summary>
 	static readonly Dictionary<FieldInfo, object> iniziali = typeof(UpgradeData).GetFields(BindingFlags.Static | BindingFlags.Public)
 		.ToDictionary(f => f, f => f.GetValue(null));
+
+	static Gioco()
+	{
+		// A test holds a pool thread while the connectivity check's request needs others.
+		ThreadPool.SetMinThreads(16, 16);
+	}
 
 	/// <summary>A new start of the program on that level, saving in a new folder unless given one.</summary>
 	public static void Avvia(int livello, string cartella = null)
@@ -41,6 +48,13 @@ static class Gioco
 	public static void Aspetta(float secondi)
 	{
 		Host.Run(secondi);
+	}
+
+	/// <summary>Gives the connectivity check's worker that much real time to answer, then a frame.</summary>
+	public static void AspettaRisposta(int millisecondi)
+	{
+		Thread.Sleep(millisecondi);
+		Aspetta(1 / 60f);
 	}
 
 	public static List<GameObject> Attivi(string nome)

@@ -54,6 +54,7 @@ public class LavoriTests
 		Aspetta(0.5f);
 		Assert.Equal("esci", Di<Animator>("MenuContainer").state);
 		Aspetta(4.7f);
+		Assert.Equal(2, Di<Animator>("MenuContainer").plays);
 		Assert.NotNull(GameObject.Find("MenuContainer"));
 		Aspetta(0.5f);
 		Assert.Null(GameObject.Find("MenuContainer"));
@@ -106,6 +107,11 @@ public class LavoriTests
 		Assert.Equal("1M23k", Di<TextMesh>("ContatoreArancio").text);
 		Assert.Equal("GUI", Di<Renderer>("ContatoreOro").sortingLayerName);
 		Assert.Equal("TextOnGUI", Di<Renderer>("Descrizione").sortingLayerName);
+		UpgradeData.oro = 16999999;
+		UpgradeData.arancio = 16999999;
+		Aspetta(1);
+		Assert.Equal("16M99k", Di<TextMesh>("ContatoreOro").text);
+		Assert.Equal("16M99k", Di<TextMesh>("ContatoreArancio").text);
 	}
 
 	[Fact]
@@ -165,6 +171,7 @@ public class LavoriTests
 		Assert.Equal(6u, UpgradeData.oroPerClick);
 		Assert.Equal(15UL, UpgradeData.oro);
 		Assert.Contains("click01", UpgradeData.upgradeAttivati);
+		Assert.All(UpgradeData.upgradeAttivati, nome => Assert.Equal("click01", nome));
 		Assert.Equal("ok", Di<AudioSource>("BottoneBuy").clip.name);
 	}
 
@@ -283,6 +290,7 @@ public class LavoriTests
 		Assert.False(Di<AdmobVNTIS>("AdmobVNTISObject").bannerShown);
 		Aspetta(0.3f);
 		Assert.True(Di<AdmobVNTIS>("AdmobVNTISObject").bannerShown);
+		AspettaRisposta(500);
 		Assert.NotNull(GameObject.Find("advertBackGround"));
 		Assert.False(Di<ShopButton>("BottoneShop").menuAperto);
 		Assert.Equal(20, GameObject.Find("MinieraOro").transform.position.y);

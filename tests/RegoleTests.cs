@@ -1,8 +1,10 @@
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
@@ -170,26 +172,50 @@ public class RegoleTests
 	public void ConnectivityCheck_OnlyAnAnsweredPageWithTheMarkerCountsAsOnline(int stato, string corpo, bool sfondo)
 	{
 		Avvia(1);
+		using HttpListener server = Pagina(stato, corpo, 0, out string indirizzo);
+		AdMobCall adMob = Di<AdMobCall>("AdmobVNTISObject");
+		adMob.indirizzoVerifica = indirizzo;
+		Assert.Equal(stato == 200 ? corpo : "", adMob.GetHtmlFromUri(adMob.indirizzoVerifica).TrimEnd('\0'));
+		adMob.Invoke("MostraBanner", 0);
+		Aspetta(1 / 60f);
+		AspettaRisposta(500);
+		Assert.Equal(sfondo, GameObject.Find("advertBackGround") != null);
+	}
+
+	[Fact]
+	public void ConnectivityCheck_ASlowAnswerLetsTheGameGoOn_ThenCounts()
+	{
+		Avvia(1);
+		using HttpListener server = Pagina(200, "<html>altra pagina</html>", 1500, out string indirizzo);
+		AdMobCall adMob = Di<AdMobCall>("AdmobVNTISObject");
+		adMob.indirizzoVerifica = indirizzo;
+		adMob.Invoke("MostraBanner", 0);
+		Stopwatch orologio = Stopwatch.StartNew();
+		Aspetta(1);
+		Assert.InRange(orologio.ElapsedMilliseconds, 0, 1000);
+		Assert.Null(GameObject.Find("advertBackGround"));
+		AspettaRisposta(2500);
+		Assert.NotNull(GameObject.Find("advertBackGround"));
+	}
+
+	/// <summary>A page on this machine answering after attesa ms; for stato 0 nothing listens.</summary>
+	static HttpListener Pagina(int stato, string corpo, int attesa, out string indirizzo)
+	{
 		TcpListener libera = new TcpListener(IPAddress.Loopback, 0);
 		libera.Start();
 		int porta = ((IPEndPoint)libera.LocalEndpoint).Port;
 		libera.Stop();
-		using HttpListener server = new HttpListener();
-		if (stato != 0)
-		{
-			server.Prefixes.Add("http://localhost:" + porta + "/");
-			server.Start();
-			Task.Run(() => Rispondi(server, stato, corpo));
-		}
-		AdMobCall adMob = Di<AdMobCall>("AdmobVNTISObject");
-		adMob.indirizzoVerifica = "http://localhost:" + porta + "/verifica";
-		Assert.Equal(stato == 200 ? corpo : "", adMob.GetHtmlFromUri(adMob.indirizzoVerifica).TrimEnd('\0'));
-		adMob.Invoke("MostraBanner", 0);
-		Aspetta(1 / 60f);
-		Assert.Equal(sfondo, GameObject.Find("advertBackGround") != null);
+		indirizzo = "http://localhost:" + porta + "/verifica";
+		if (stato == 0)
+			return null;
+		HttpListener server = new HttpListener();
+		server.Prefixes.Add("http://localhost:" + porta + "/");
+		server.Start();
+		Task.Run(() => Rispondi(server, stato, corpo, attesa));
+		return server;
 	}
 
-	static void Rispondi(HttpListener server, int stato, string corpo)
+	static void Rispondi(HttpListener server, int stato, string corpo, int attesa)
 	{
 		while (true)
 		{
@@ -202,6 +228,7 @@ public class RegoleTests
 			{
 				return;
 			}
+			Thread.Sleep(attesa);
 			contesto.Response.StatusCode = stato;
 			contesto.Response.OutputStream.Write(Encoding.UTF8.GetBytes(corpo));
 			contesto.Response.Close();

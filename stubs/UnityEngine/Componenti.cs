@@ -35,12 +35,15 @@ namespace UnityEngine
 	{
 		/// <summary>The last state played.</summary>
 		public string state;
+		/// <summary>How many times Play was called.</summary>
+		public int plays;
 		public string trigger;
 		readonly Dictionary<string, bool> booleani = new Dictionary<string, bool>();
 
 		public void Play(string stateName)
 		{
 			state = stateName;
+			plays++;
 		}
 
 		public void SetBool(string name, bool value)
