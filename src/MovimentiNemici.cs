@@ -97,8 +97,8 @@ public class MovimentiNemici : MonoBehaviour {
 			{
 				// Compare before subtracting so the unsigned total cannot wrap below zero; type 2,
 				// rubatoNemici 100 and 3 per click takes 600.
-				UpgradeData.oro =  (UpgradeData.oro > (ulong)(tipoNemico * UpgradeData.rubatoNemici * (long)UpgradeData.oroPerClick ) ? UpgradeData.oro - (ulong)(tipoNemico * UpgradeData.rubatoNemici * UpgradeData.oroPerClick ) : 0);
-				UpgradeData.arancio =  (UpgradeData.arancio > (ulong)(tipoNemico * UpgradeData.rubatoNemici * (long)UpgradeData.arancioPerClick ) ? UpgradeData.arancio - (ulong)(tipoNemico * UpgradeData.rubatoNemici * UpgradeData.arancioPerClick ) : 0);
+				UpgradeData.oro =  (UpgradeData.oro > (ulong)(tipoNemico * UpgradeData.rubatoNemici * UpgradeData.oroPerClick ) ? UpgradeData.oro - (ulong)(tipoNemico * UpgradeData.rubatoNemici * UpgradeData.oroPerClick ) : 0);
+				UpgradeData.arancio =  (UpgradeData.arancio > (ulong)(tipoNemico * UpgradeData.rubatoNemici * UpgradeData.arancioPerClick ) ? UpgradeData.arancio - (ulong)(tipoNemico * UpgradeData.rubatoNemici * UpgradeData.arancioPerClick ) : 0);
 
 				suono.clip = rubato;
 				suono.Play();
