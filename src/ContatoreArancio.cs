@@ -28,12 +28,7 @@ public class ContatoreArancio : MonoBehaviour {
             localValueArancio = UpgradeData.arancio;
         } // Correzione per quando la differenza di valore tra le due cifre è 0, chiaramente per non fargli fare 3000018 - ecc.
 
-        string q = localValueArancio.ToString();
-
-        q = NumeroFormattato.FormattaNumero(q);
-
-
-        tMesh.text = q;
+        tMesh.text = NumeroFormattato.FormattaNumero(localValueArancio.ToString());
 
 	}
 }

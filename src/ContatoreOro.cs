@@ -28,12 +28,7 @@ public class ContatoreOro : MonoBehaviour {
             localValueOro = UpgradeData.oro;
         } // Correzione per quando la differenza di valore tra le due cifre è 0, chiaramente per non fargli fare 3000018 - ecc.
 
-        string q = localValueOro.ToString();
-
-        q = NumeroFormattato.FormattaNumero(q);
-
-
-        tMesh.text = q;
+        tMesh.text = NumeroFormattato.FormattaNumero(localValueOro.ToString());
 
 	}
 }
